@@ -17,6 +17,18 @@ public enum Element { Fire, Earth, Air, Water }
 /// <summary>The classical modality of a sign.</summary>
 public enum Modality { Cardinal, Fixed, Mutable }
 
+/// <summary>The angle two chart points make; None when they make no aspect.</summary>
+public enum AspectType { None, Conjunction, Sextile, Square, Trine, Opposition }
+
+/// <summary>The eight phases of the Moon, in 45° steps of its distance from the Sun.</summary>
+public enum MoonPhase { NewMoon, WaxingCrescent, FirstQuarter, WaxingGibbous, FullMoon, WaningGibbous, LastQuarter, WaningCrescent }
+
+/// <summary>The areas of life a daily forecast scores.</summary>
+public enum LifeArea { General, Love, Career, Health }
+
+/// <summary>How a chart is divided into twelve houses.</summary>
+public enum HouseSystem { Placidus, WholeSign, Equal, Porphyry }
+
 /// <summary>
 /// The zodiac as an ordered, circular arrangement of signs.
 /// </summary>

@@ -18,7 +18,7 @@ public sealed class MainForm : Form
     private Profile? _current;
     private NatalChart? _chart;
     private DateTime _day;
-    private LifeArea _area = LifeArea.Tarot;
+    private LifeArea _area = LifeArea.General;
 
     private enum Page { Today, Chart, Reading, Person }
     private Page _page = Page.Today;
@@ -400,7 +400,7 @@ public sealed class MainForm : Form
         var reading = Interpreter.DailyReading(f, Localization.ReadingLanguage)[(int)_area];
         var box = _todayText;
         box.Clear();
-        if (_area == LifeArea.Tarot || reading.Items.Count > 0)
+        if (_area == LifeArea.General || reading.Items.Count > 0)
         {
             foreach (var item in reading.Items)
                 AppendItem(box, item.Heading, item.Text);

@@ -92,7 +92,7 @@ sealed class ChartWheel : Control
             using var angleBrush = new SolidBrush(Theme.Gold);
             var asc = At(c, sign - 12 * dpi, Angle(_chart.Cusps[0]));
             DrawCentered(g, "AC", Theme.Small, angleBrush, new PointF(asc.X, asc.Y - 10 * dpi));
-            var mc = At(c, sign - 12 * dpi, Angle(_chart[Body.MC_].Longitude));
+            var mc = At(c, sign - 12 * dpi, Angle(_chart[Body.Midheaven].Longitude));
             DrawCentered(g, "MC", Theme.Small, angleBrush, new PointF(mc.X + 12 * dpi, mc.Y));
         }
 

@@ -39,7 +39,7 @@ sealed class ChartWheel : Control
         if (size < 120) return;
         var c = new PointF(ClientSize.Width / 2f, ClientSize.Height / 2f);
         float outer = size / 2, sign = outer * 0.86f, aspectR = outer * 0.72f, planet = outer * 0.62f, aspectEnd = outer * 0.46f;
-        float dpi = DeviceDpi / 96f;
+        float dpi = g.DpiX / 96f; // Mono has no Control.DeviceDpi
 
         using var border = new Pen(Theme.Border, 1.2f * dpi);
         using var subtle = new Pen(Color.FromArgb(70, Theme.Border), 1.0f * dpi);

@@ -129,18 +129,18 @@ internal static class Astro
         // house, fraction of the semi-arc, whether it is measured above the horizon, first guess
         foreach (var (house, fraction, above, start) in new[] { (11, 1 / 3.0, true, 30), (12, 2 / 3.0, true, 60), (2, 2 / 3.0, false, 120), (3, 1 / 3.0, false, 150) })
         {
-            double ra = ramc + start, lon;
+            double ra = ramc + start;
             for (int i = 0; i < 100; i++)
             {
-                lon = Math.Atan2(Sin(ra), Cos(ra) * Cos(eps)) / Rad;
-                double x = tanPhi * Math.Tan(Math.Asin(Sin(eps) * Sin(lon)));
+                // Midheaven(ra, eps): the ecliptic point at this right ascension
+                double x = tanPhi * Math.Tan(Math.Asin(Sin(eps) * Sin(Midheaven(ra, eps))));
                 if (Math.Abs(x) >= 1) return false;
                 double ad = Math.Asin(x) / Rad; // ascensional difference
                 double next = above ? ramc + fraction * (90 + ad) : ramc + 180 - fraction * (90 - ad);
                 if (Math.Abs(Diff(next, ra)) < 1e-9) { ra = next; break; }
                 ra = next;
             }
-            cusps[house] = Norm(Math.Atan2(Sin(ra), Cos(ra) * Cos(eps)) / Rad);
+            cusps[house] = Midheaven(ra, eps);
         }
         cusps[1] = Ascendant(ramc, eps, latitude);
         cusps[10] = Midheaven(ramc, eps);
@@ -171,11 +171,7 @@ internal static class Astro
         }
     }
 
-    public static double Norm(double deg)
-    {
-        double r = deg % 360;
-        return r < 0 ? r + 360 : r;
-    }
+    public static double Norm(double deg) => Zodiac.Normalize(deg);
 
     /// <summary>a − b, brought into (−180, 180].</summary>
     public static double Diff(double a, double b)

@@ -56,6 +56,9 @@ public sealed class WindowTests : IDisposable
 
     static void Click(Control root, string text) => Find(root, text).PerformClick();
 
+    /// <summary>The line at the top of the Birth details page.</summary>
+    static string Intro(MainForm form) => Get<Control>(form, "_placeInfo").Parent.Controls["intro"].Text;
+
     static string[] Lines() => File.ReadAllLines(PeopleFile).Skip(1).ToArray();
 
     /// <summary>Fills the Birth details page as a person would: "London" typed and the first place picked.</summary>
@@ -88,7 +91,7 @@ public sealed class WindowTests : IDisposable
     {
         var form = Open();
         Assert.True(Get<TextBox>(form, "_name").Visible);
-        Assert.Equal(Localization.T("Welcome"), Get<Control>(form, "_placeInfo").Parent.Controls["intro"].Text);
+        Assert.Equal(Localization.T("Welcome"), Intro(form));
     }
 
     [Fact]
@@ -225,7 +228,7 @@ public sealed class WindowTests : IDisposable
         var form = Open();
         Add(form, "Ada", new DateTime(1995, 6, 15, 12, 0, 0));
         Click(form, "Birth details");
-        Assert.Equal(Localization.T("EditIntro"), Get<Control>(form, "_placeInfo").Parent.Controls["intro"].Text);
+        Assert.Equal(Localization.T("EditIntro"), Intro(form));
         Get<DateTimePicker>(form, "_time").Value = DateTime.Today.AddHours(18).AddMinutes(5);
         Click(form, "Save");
         Assert.StartsWith("Ada\t1995-06-15T18:05\t1\tLondon, United Kingdom", Assert.Single(Lines()));
@@ -256,7 +259,7 @@ public sealed class WindowTests : IDisposable
         Assert.Single(Lines());
         Answer("Yes");
         Assert.Empty(Lines());
-        Assert.Equal(Localization.T("Welcome"), Get<Control>(form, "_placeInfo").Parent.Controls["intro"].Text);
+        Assert.Equal(Localization.T("Welcome"), Intro(form));
     }
 
     [Fact]

@@ -54,6 +54,18 @@ public class ChartTests
         Assert.Equal(polar[Body.Ascendant].Longitude, polar.Cusps[0], 9);
         Assert.Equal(polar[Body.Midheaven].Longitude, polar.Cusps[9], 9);
 
+        // At 70°S the Ascendant lies more than 180° past the MC: the houses still go once round, in order.
+        var south = new BirthData(new DateTimeOffset(2000, 1, 1, 0, 0, 0, TimeSpan.Zero), -70, 0);
+        foreach (var system in new[] { HouseSystem.Placidus, HouseSystem.Porphyry })
+        {
+            var chart = ChartCalculator.Calculate(south, system);
+            Assert.Equal(HouseSystem.Porphyry, chart.HouseSystem);
+            Assert.Equal(chart[Body.Ascendant].Longitude, chart.Cusps[0], 9);
+            var arcs = Enumerable.Range(0, 12).Select(i => (chart.Cusps[(i + 1) % 12] - chart.Cusps[i] + 360) % 360).ToList();
+            Assert.All(arcs, arc => Assert.InRange(arc, 1e-6, 180));
+            Assert.Equal(360, arcs.Sum(), 6);
+        }
+
         var whole = ChartCalculator.Calculate(London1990, HouseSystem.WholeSign);
         Assert.Equal(210, whole.Cusps[0], 9);
         Assert.Equal(180, whole.Cusps[11], 9);

@@ -15,9 +15,10 @@ namespace AstroKit.Internal;
 /// semi-arcs, Porphyry by trisection.</item>
 /// </list>
 /// Limits, against a precise ephemeris from 1900 to 2100: the Sun within about 0.01°, the Moon
-/// within 0.3° (usually under 0.05°), planets within 0.25° (Jupiter and Saturn are the worst,
-/// and the error grows outside 1800–2050), the node within 0.2°. Placidus has no answer where
-/// the ecliptic does not rise and set everywhere (|latitude| ≥ 90° − ε).
+/// within 0.3° (usually under 0.05°), planets within 0.25° from 1900 to 2050 (Saturn up to 0.4°
+/// by 2100; Jupiter and Saturn are the worst, and the error grows outside 1800–2050), the node
+/// within 0.3°. Placidus has no answer where the ecliptic does not rise and set everywhere
+/// (|latitude| ≥ 90° − ε).
 /// </summary>
 internal static class Astro
 {
@@ -148,9 +149,11 @@ internal static class Astro
         return true;
     }
 
-    /// <summary>Porphyry: each quadrant between the angles cut in three equal parts.</summary>
+    /// <summary>Porphyry: each quadrant between the angles cut in three equal parts. Where the MC
+    /// lies more than 180° behind the Ascendant (inside the polar circles), the IC stands in for it.</summary>
     public static void PorphyryCusps(double asc, double mc, double[] cusps)
     {
+        if (Norm(asc - mc) > 180) mc += 180;
         double upper = Norm(asc - mc), lower = Norm(mc + 180 - asc);
         cusps[10] = Norm(mc);
         cusps[11] = Norm(mc + upper / 3);

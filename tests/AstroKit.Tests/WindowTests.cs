@@ -103,6 +103,11 @@ public sealed class WindowTests : IDisposable
         Fill(form, "Ada", new DateTime(1995, 6, 15, 12, 0, 0), pickLondon: false);
         Click(form, "Save");
         Assert.Equal(Localization.T("PlaceNotChosen"), Text(form, "_personMessage"));
+        // A place picked and then typed over without a new pick is not kept.
+        Fill(form, "Ada", new DateTime(1995, 6, 15, 12, 0, 0));
+        Get<TextBox>(form, "_placeSearch").Text = "Paris";
+        Click(form, "Save");
+        Assert.Equal(Localization.T("PlaceNotChosen"), Text(form, "_personMessage"));
 
         Add(form, "Ada", new DateTime(1995, 6, 15, 12, 0, 0));
         Assert.Equal("Ada\t1995-06-15T12:00\t1\tLondon, United Kingdom\t51.5085\t-0.1257\tEurope/London\t\tWholeSign", Assert.Single(Lines()));
@@ -205,6 +210,10 @@ public sealed class WindowTests : IDisposable
         Assert.Equal(DateTime.Today.AddDays(1), Get<DateTime>(form, "_day"));
         Click(form, "Today");
         Assert.Equal(DateTime.Today, Get<DateTime>(form, "_day"));
+
+        // With no zone the day is the place's, by the hand-set offset or its solar time, not this machine's.
+        Assert.Equal(TimeSpan.FromMinutes(345), new Profile { Longitude = 150, OffsetOverride = TimeSpan.FromMinutes(345) }.TodayOffset);
+        Assert.Equal(TimeSpan.FromHours(10), new Profile { Longitude = 150 }.TodayOffset);
     }
 
     [Fact]

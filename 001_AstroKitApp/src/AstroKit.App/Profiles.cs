@@ -77,7 +77,7 @@ internal sealed class Profile
         get
         {
             TimeZoneInfo? zone = Zone();
-            return zone?.GetUtcOffset(DateTime.UtcNow) ?? TimeZoneInfo.Local.GetUtcOffset(DateTime.Now);
+            return zone?.GetUtcOffset(DateTime.UtcNow) ?? OffsetOverride ?? TimeSpan.FromHours(Math.Round(Longitude / 15));
         }
     }
 

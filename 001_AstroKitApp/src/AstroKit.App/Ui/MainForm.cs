@@ -753,6 +753,8 @@ public sealed class MainForm : Form
         _placeList.Tag = results;
         _placeList.Visible = results.Count > 0;
         _placeInfo.Visible = !_placeList.Visible;
+        UpdatePlaceInfo(null);
+        UpdateOffsetInfo();
     }
 
     private void PickPlace(int index)
@@ -773,7 +775,7 @@ public sealed class MainForm : Form
     /// <summary>The place the draft names — a fresh pick, or what the person was saved with.</summary>
     private (double Lat, double Lon, string Zone, string Name)? CurrentPlace()
     {
-        if (_pickedPlace != null)
+        if (_pickedPlace != null && _placeSearch.Text.Trim() == _pickedPlace.ToString())
             return (_pickedPlace.Latitude, _pickedPlace.Longitude, _pickedPlace.TimeZoneId, _pickedPlace.ToString());
 
         if (_editing != null && _editing.Place.Length > 0

@@ -47,8 +47,8 @@ sealed class ChartWheel : Control
         // Element wedges + sign boundaries + glyphs.
         for (int i = 0; i < 12; i++)
         {
-            var sign0 = (Sign)i;
-            var elementColor = Theme.ElementColor(Zodiac.ElementOf(sign0));
+            var zodiacSign = (Sign)i;
+            var elementColor = Theme.ElementColor(Zodiac.ElementOf(zodiacSign));
             double a0 = Angle(i * 30), a1 = Angle(i * 30 + 30);
 
             using (var wedge = new GraphicsPath())
@@ -63,7 +63,7 @@ sealed class ChartWheel : Control
 
             var center = At(c, (outer + sign) / 2, Angle(i * 30 + 15));
             using var glyphBrush = new SolidBrush(elementColor);
-            DrawCentered(g, Zodiac.Glyph(sign0), Theme.Glyph, glyphBrush, center);
+            DrawCentered(g, Zodiac.Glyph(zodiacSign), Theme.Glyph, glyphBrush, center);
         }
 
         // Degree ticks.
@@ -97,7 +97,7 @@ sealed class ChartWheel : Control
         }
 
         // Aspects between visible bodies.
-        foreach (var a in _chart.Aspects.Where(a => a.Type != AspectType.None && (int)a.First <= 9 && (int)a.Second <= 9))
+        foreach (var a in _chart.Aspects.Where(a => a.Type != AspectType.None && a.First <= Body.Pluto && a.Second <= Body.Pluto))
         {
             var p1 = _chart[a.First];
             var p2 = _chart[a.Second];
@@ -109,7 +109,7 @@ sealed class ChartWheel : Control
         }
 
         // Planets: collision-spread along a ring with tick marks.
-        var bodies = _chart.Points.Where(p => (int)p.Body <= 10).OrderBy(p => p.Longitude).ToList();
+        var bodies = _chart.Points.Where(p => p.Body <= Body.NorthNode).OrderBy(p => p.Longitude).ToList();
         var spread = Spread(bodies.Select(p => p.Longitude).ToList(), gapDegrees: 360.0 * (Theme.Glyph.Size * 1.5 * dpi) / (2 * Math.PI * planet));
 
         using var tickPen = new Pen(Theme.TextMuted, dpi);

@@ -14,11 +14,11 @@ internal static class Program
         while (true)
         {
             var form = new MainForm();
-            if (remembered is { } remembered1)
+            if (remembered is { } bounds)
             {
                 // Manual, or the window manager centres the second copy again
                 form.StartPosition = FormStartPosition.Manual;
-                form.Bounds = remembered1;
+                form.Bounds = bounds;
                 form.WindowState = state;
             }
 

@@ -103,11 +103,11 @@ public static class ChartCalculator
         foreach (var body in new[] { Body.Sun, Body.Moon, Body.Mercury, Body.Venus, Body.Mars, Body.Jupiter,
                                      Body.Saturn, Body.Uranus, Body.Neptune, Body.Pluto, Body.NorthNode })
         {
-            double lon = Longitude(body, tt, out double lat), dummy;
+            double lon = Longitude(body, tt, out double lat);
             // central difference: half a day either side (a twentieth for the Moon), in degrees per day
             double half = body == Body.Moon ? 0.05 : 0.5;
-            double a = Longitude(body, tt + half, out dummy);
-            double b = Longitude(body, tt - half, out dummy);
+            double a = Longitude(body, tt + half, out _);
+            double b = Longitude(body, tt - half, out _);
             yield return (body, lon, lat, Astro.Diff(a, b) / (2 * half));
         }
     }

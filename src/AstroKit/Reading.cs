@@ -76,7 +76,7 @@ public static class Interpreter
         if (chart.HasHouses)
         {
             var houses = new List<ReadingItem>();
-            foreach (var p in chart.Points.Where(p => p.Body <= Body.Pluto + 1))
+            foreach (var p in chart.Points.Where(p => p.Body <= Body.NorthNode))
             {
                 houses.Add(new ReadingItem(F(t.PlanetInHouse, t.BodyNames[p.Body], HouseNumber(t, p.House)), t.InHouse[p.Body] + " " + t.HouseArea[p.House - 1] + ".", p.Body));
             }

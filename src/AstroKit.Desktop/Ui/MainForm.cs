@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using AstroKit;
-using AstroKit.Desktop;
 
 namespace AstroKit.Desktop;
 
@@ -345,7 +344,7 @@ public sealed class MainForm : Form
         _moonLine.SetBounds(0, 44, 800, 24);
         top.Controls.AddRange([prev, next, todayBtn, _dayTitle, _moonLine]);
 
-        // The five areas, generated from the enum so a sixth area cannot be missed.
+        // The four areas, generated from the enum so a fifth area cannot be missed.
         var x = 0;
         foreach (var area in Enum.GetValues<LifeArea>())
         {
